@@ -1,0 +1,26 @@
+using UnityEngine;
+
+/// <summary>
+/// Keeps AppController.isExitDialoge true exactly while this object is enabled.
+/// </summary>
+public class SetDbBool : MonoBehaviour {
+
+    public SetDbBool()
+    {
+        
+    }
+    void Start () {
+		
+	}
+    void OnEnable()
+    {
+        Fun();
+    }
+    void OnDisable()
+    {
+        AppController.isExitDialoge = false;
+    }
+    void Fun() {
+        AppController.isExitDialoge = true;
+    }
+}
