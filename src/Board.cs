@@ -130,7 +130,7 @@ public class Board : MonoBehaviour {
     public int getPropertyRent(int ownerId)
     {
         int amount = 0;
-        if(this.allProperties[AppController.propertyInDiscussion].GetComponent<Plot>().p_Type == propertyType.Street)
+        if(this.allProperties[AppController.propertyInDiscussion].GetComponent<Plot>().p_Type == propertyType.Property)
         {  
                 amount = this.allProperties[AppController.propertyInDiscussion].GetComponent<Plot>().CalculatRent();
         }

@@ -49,7 +49,7 @@ public class Plot : MonoBehaviour
         switch (p_Type)
         {
 
-            case propertyType.Properties:
+            case propertyType.Property:
 
                 // Data classes derive from MonoBehaviour, so creating them with new gives objects
                 // with no GameObject; only their fields and methods are used.
@@ -157,7 +157,7 @@ public class Plot : MonoBehaviour
                 obManager.GetComponent<GameManager>().ReleaseProperty(adress, ownerId);
 
             }
-            else if (p_Type == propertyType.Company || p_Type == propertyType.Stations || p_Type == propertyType.Properties)
+            else if (p_Type == propertyType.Company || p_Type == propertyType.Stations || p_Type == propertyType.Property)
             {
 
                 playerState checkPlayerState = obManager.GetComponent<GameManager>().GetPlayerState(AppController.currentTurnHolder);
@@ -357,7 +357,7 @@ public class Plot : MonoBehaviour
     public void Reset_Property()
     {
         ownerId = -1;
-        if (p_Type == propertyType.Properties)
+        if (p_Type == propertyType.Property)
         {
 
             SetNumberOfHousesMade(0);
@@ -373,7 +373,7 @@ public class Plot : MonoBehaviour
 
         // Properties save owner, houses and hotel; stations and companies save only the owner;
         // other tiles save nothing.
-        if (p_Type == propertyType.Properties)
+        if (p_Type == propertyType.Property)
         {
 
             //create a local Data object
@@ -404,7 +404,7 @@ public class Plot : MonoBehaviour
         SaveGameState SGS = SaveGameState.Instance();
 
 
-        if (p_Type == propertyType.Properties)
+        if (p_Type == propertyType.Property)
         {
 
             PropertyDataSER PDH = SGS.LoadSavedStateData<PropertyDataSER>(path);
