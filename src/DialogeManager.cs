@@ -124,9 +124,8 @@ public class DialogeManager : MonoBehaviour {
 		stationAttributes[indexId].SetActive(false);
 
 
-		// Appends the price to whatever text is already in the title, so each call on the same
-		// slot adds the price again.
-		titleText[indexId].text = titleText[indexId].text + objToEdit.propertyPrice;
+		// The title is rebuilt from scratch, as for the buy card.
+		titleText[indexId].text = "For Sale:" + objToEdit.propertyPrice;
 
 		switch (obManager.GetTypeOfProperty(adress))
 		{
@@ -175,15 +174,16 @@ public class DialogeManager : MonoBehaviour {
         this.GetComponent<AudioSource>().clip = bankRuptSound;
         if (AppController.isMusic)
             this.GetComponent<AudioSource>().Play();
-        // A human gets the choice dialog. A bot is declared bankrupt straight away, whatever value
-        // is passed.
+        // A human gets the choice dialog. A bot is declared bankrupt when the dialog would be
+        // shown.
         switch (obManager.GetPlayerState(AppController.currentTurnHolder))
 		{
             case playerState.Human:
                 declareBankruptcy.SetActive(value);
             break;
             case playerState.Bot:
-                GoBankRupt();
+                if (value)
+                    GoBankRupt();
             break;
         default:break;
 		}
@@ -337,7 +337,8 @@ public class DialogeManager : MonoBehaviour {
 
 	/// <summary>
 	/// A non-negative ownerIdPlayer marks rent still owed after mortgaging. It is paid if cash
-	/// covers it, otherwise the player goes bankrupt. Both paths reset the owed state to -1 and 0.
+	/// covers it and the turn ends, otherwise the player goes bankrupt. Both paths reset the owed
+	/// state to -1 and 0.
 	/// </summary>
 	public void CancelMortgage()
 	{
@@ -356,6 +357,7 @@ public class DialogeManager : MonoBehaviour {
 				obManager.SetNewCashToPlayer(AppController.currentTurnHolder,totalCash);
 				AppController.ownerIdPlayer = -1;
 				AppController.amountToBePaid = 0;
+				obManager.TurnOver();
 			}
 			else
 			{

@@ -121,11 +121,12 @@ public class GameManager : MonoBehaviour {
 
 
 		// Wraps the target past the last tile. From tile 36 with a roll of 3+4 the sum is 43,
-		// which becomes 4, and the start-crossing bonus is flagged for when the token stops.
+		// which becomes 3, and the start-crossing bonus is flagged for when the token stops;
+		// landing on Start itself pays only the Start money.
 		if (tileToBeReached>39) {
-			tileToBeReached -= 39;
+			tileToBeReached -= 40;
 			isGrtrfourty = true;
-			hasCrossedStart = true;
+			hasCrossedStart = tileToBeReached != 0;
 		}
 
 
@@ -300,6 +301,10 @@ public class GameManager : MonoBehaviour {
 		// With one player or none left the game ends. Otherwise the turn passes on.
 		if (alive>1) {
 
+			// A new turn starts with no debt and no birthday collection pending.
+			AppController.ownerIdPlayer = -1;
+			AppController.amountToBePaid = 0;
+			AppController.turnShifter = -1;
 
 			//MAIN UI LEFT OFF
 			dialogeInstance.ShowLeftMainDb (0);
@@ -442,6 +447,8 @@ public class GameManager : MonoBehaviour {
 			TurnOver ();
 		} else {
 			dialogeInstance.ShowNotEnoughCashDb (true);
+			AppController.ownerIdPlayer = 0;
+			AppController.amountToBePaid = tax;
 		}
 	}
 
@@ -628,6 +635,8 @@ public class GameManager : MonoBehaviour {
 		} else {
 			dialogeInstance.ShowBuyPropertyDb (false);
 			dialogeInstance.ShowNotEnoughCashDb (true);
+			// The plot stays unbought and the turn ends, as declining does.
+			TurnOver ();
 		}
 
 	}
@@ -1326,7 +1335,8 @@ public class GameManager : MonoBehaviour {
 		} else {
 
 			dialogeInstance.ShowNotEnoughCashDb (true);
-
+			AppController.ownerIdPlayer = 0;
+			AppController.amountToBePaid = amount;
 		}
 
 
@@ -1587,6 +1597,8 @@ public class GameManager : MonoBehaviour {
 			// player receives 30.
 			playerCashNew += (amount * (playerManagerInstance.allPlayers.Length - 1));
 			playerManagerInstance.SetPlayerCash (playerCashNew);
+			// The collection is over.
+			AppController.turnShifter = -1;
 			TurnOver ();
 		}
 	}

@@ -219,6 +219,9 @@ public class Player : MonoBehaviour
 
         player_State = data.player_State;
 
+        // A seat that is off or bankrupt keeps its token hidden.
+        GetComponent<SpriteRenderer>().enabled = player_State != playerState.NotPlaying;
+
 
         propertiesInMortgage =  data.propertiesInMortgage;
 

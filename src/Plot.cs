@@ -422,6 +422,13 @@ public class Plot : MonoBehaviour
 
             }
 
+            // The saved houses or hotel are shown again.
+            for (int i = 0; i < allHouses.Length; ++i)
+            {
+                allHouses[i].SetActive(i < PDH.numberOfHousesMade && !PDH.hasMadeHotel);
+            }
+            hotel.SetActive(PDH.hasMadeHotel);
+
         }
         else if (p_Type == propertyType.Stations || p_Type == propertyType.Company)
         {

@@ -15,12 +15,12 @@ namespace UnityEngine
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<GameObject> destroyQueue = new List<GameObject>();
         internal static readonly List<Pending> invokes = new List<Pending>();
-        internal static float gameTime;
+        internal static double gameTime;
         internal static long invokeOrder;
         internal static bool loading;
         internal static object pendingScene;
 
-        internal class Pending { public MonoBehaviour target; public string method; public float due; public long order; }
+        internal class Pending { public MonoBehaviour target; public string method; public double due; public long order; }
 
         /// <summary>The scenes in build order: a name and what builds it.</summary>
         public static readonly List<(string name, Action build)> Scenes = new List<(string, Action)>();
@@ -28,8 +28,8 @@ namespace UnityEngine
         public static TextWriter Out = Console.Out;
         public static readonly List<string> Errors = new List<string>();
         public static bool QuitRequested;
-        /// <summary>Called after each frame.</summary>
-        public static event Action FrameEnded;
+        /// <summary>Called after each frame, by the host.</summary>
+        public static Action FrameEnded;
 
         public static IReadOnlyList<GameObject> Objects { get { return objects; } }
 
@@ -54,25 +54,23 @@ namespace UnityEngine
             EndOfFrame();
         }
 
+        /// <summary>Runs the frames of that many seconds, and one more, so what falls due in them happens.</summary>
         public static void Run(float seconds)
         {
-            for (float t = 0; t < seconds - FrameTime / 2; t += FrameTime) Frame();
+            for (int frames = (int)Math.Round(seconds / FrameTime); frames >= 0; frames--) Frame();
         }
 
         public static void Frame()
         {
             float dt = FrameTime * Time.timeScale;
             gameTime += dt;
-            List<MonoBehaviour> scripts = objects.Where(o => o.activeInHierarchy)
-                .SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
-            foreach (MonoBehaviour m in scripts)
-                if (!m.started && m.enabled && m.gameObject.activeInHierarchy) { m.started = true; m.Send("Start"); }
+            List<MonoBehaviour> scripts = StartScripts();
             foreach (MonoBehaviour m in scripts)
                 if (m.started && m.enabled && m.gameObject.activeInHierarchy) m.Send("Update");
             Input.buttonDown = false;
             while (true)
             {
-                Pending next = invokes.Where(p => p.due <= gameTime).OrderBy(p => p.due).ThenBy(p => p.order).FirstOrDefault();
+                Pending next = invokes.Where(p => p.due <= gameTime + 1e-6).OrderBy(p => p.due).ThenBy(p => p.order).FirstOrDefault();
                 if (next == null) break;
                 invokes.Remove(next);
                 if (next.target.gameObject.destroyed) continue;
@@ -81,6 +79,16 @@ namespace UnityEngine
             foreach (Animator a in objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<Animator>()).ToList())
                 if (a.enabled) a.Tick(dt);
             EndOfFrame();
+        }
+
+        /// <summary>Start for each active script that has not started; the scripts that run this frame.</summary>
+        static List<MonoBehaviour> StartScripts()
+        {
+            List<MonoBehaviour> scripts = objects.Where(o => o.activeInHierarchy)
+                .SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
+            foreach (MonoBehaviour m in scripts)
+                if (!m.started && m.enabled && m.gameObject.activeInHierarchy) { m.started = true; m.Send("Start"); }
+            return scripts;
         }
 
         static void EndOfFrame()
@@ -100,6 +108,7 @@ namespace UnityEngine
                 try { Scenes[index].build(); }
                 finally { loading = false; }
                 foreach (GameObject go in objects.Where(o => o.transform.parent == null).ToList()) go.Activate();
+                StartScripts();
             }
             FrameEnded?.Invoke();
         }

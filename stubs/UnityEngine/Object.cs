@@ -73,6 +73,7 @@ namespace UnityEngine
         public GameObject(string name, params Type[] types)
         {
             this.name = name;
+            awoken = !Engine.loading;
             bool rect = Array.IndexOf(types, typeof(RectTransform)) >= 0;
             transform = rect ? new RectTransform() : new Transform();
             transform.gameObject = this;
@@ -94,7 +95,7 @@ namespace UnityEngine
         {
             if (activeSelfValue == value) return;
             bool parentActive = transform.parent == null || transform.parent.gameObject.activeInHierarchy;
-            if (!parentActive) { activeSelfValue = value; return; }
+            if (!parentActive || Engine.loading) { activeSelfValue = value; return; }
             if (value) { activeSelfValue = true; Activate(); }
             else { Deactivate(); activeSelfValue = false; }
         }
@@ -115,7 +116,7 @@ namespace UnityEngine
 
         internal void Deactivate()
         {
-            if (!activeSelfValue) return;
+            if (!activeSelfValue || !awoken) return;
             foreach (Transform child in transform.children.ToArray()) child.gameObject.Deactivate();
             foreach (Component c in components.ToArray())
                 if (c is Behaviour b && b.enabled) c.Send("OnDisable");
