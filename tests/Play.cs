@@ -21,13 +21,24 @@ public class Play
     {
         Application.persistentDataPath = folder;
         if (Directory.Exists(Path.GetDirectoryName(folder))) Directory.Delete(Path.GetDirectoryName(folder), true);
-        typeof(AppController).TypeInitializer.Invoke(null, null);
+        Restart();
         Time.timeScale = 1;
         Engine.Errors.Clear();
         Engine.QuitRequested = false;
         Host = new Host(Output);
         Engine.LoadNow(scene);
         Engine.Frame();
+    }
+
+    /// <summary>The shared static state as a new start of the program has it.</summary>
+    public static void Restart()
+    {
+        foreach (var field in typeof(AppController).GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static))
+            field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
+        AppController.isMusic = true;
+        AppController.ownerIdPlayer = -1;
+        AppController.turnShifter = -1;
+        AppController.playerRecievingOffer = -1;
     }
 
     /// <summary>Runs command lines; returns what they printed.</summary>

@@ -118,7 +118,7 @@ public class StartTests
         Assert.Equal(1, Time.timeScale);
 
         // a new start of the program on the same folder
-        typeof(AppController).TypeInitializer.Invoke(null, null);
+        Play.Restart();
         new Host(play.Output);
         Engine.LoadNow(2);
         string resumed = play.Run("click StartGamefalse", "wait 1", "screen");
