@@ -293,17 +293,23 @@ public class TurnTests
     public void BankruptSeatsLeaveAndTheLastOneWins()
     {
         var play = Play.NewGame("human", "off", "human", "human");
+        Play.Give(0, 8);
         Play.Give(2, 6);
         play.Roll(2, 2);
         play.Run("click PassTurnBtn", "wait 1");
         Assert.Equal(2, AppController.currentTurnHolder);
-        Play.Game.dialogeInstance.ShowNotEnoughCashDb(true);
-        play.Run("click GoBankRuptPlayer", "wait 1");
-        Assert.Contains("[ad]", play.Output.ToString());
+        Play.Seat(2).cashInHand = 5;
+        Assert.Contains("Not enough cash", play.Roll(4, 4));
+        Assert.Contains("[ad]", play.Run("click GoBankRuptPlayer", "wait 1"));
         Assert.Null(GameObject.Find("PlayerRow2"));
         Assert.False(Play.Seat(2).GetComponent<SpriteRenderer>().enabled);
-        Assert.Equal(3, AppController.currentTurnHolder);
         Assert.Equal(-1, Play.Tile(6).ownerId);
+        Assert.Equal(3, AppController.currentTurnHolder);
+
+        // what seat 2 owed is not charged to the next seat that mortgages
+        Play.Give(3, 9);
+        play.Run("click MortgageDb", "click 9", "click CancelMortgage");
+        Assert.Equal(1560, Play.Seat(3).cashInHand);
 
         Play.Game.dialogeInstance.ShowNotEnoughCashDb(true);
         Assert.Contains("GameOverDb/Winner: 'Player1' is The Winner", play.Run("click GoBankRuptPlayer"));
