@@ -96,7 +96,7 @@ public class Host
 
     static bool OnScreen(Text text)
     {
-        return text.enabled && text.gameObject.activeInHierarchy && !string.IsNullOrEmpty(text.text)
+        return text.enabled && text.gameObject.activeInHierarchy && !string.IsNullOrWhiteSpace(text.text)
             && text.transform.parent?.gameObject.GetComponent<Button>() == null;
     }
 
