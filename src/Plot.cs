@@ -362,6 +362,11 @@ public class Plot : MonoBehaviour
 
             SetNumberOfHousesMade(0);
             dataObj.SetHotel(false);
+            for (int i = 0; i < allHouses.Length; ++i)
+            {
+                allHouses[i].SetActive(false);
+            }
+            hotel.SetActive(false);
         }
     }
 

@@ -295,6 +295,8 @@ public class TurnTests
         var play = Play.NewGame("human", "off", "human", "human");
         Play.Give(0, 8);
         Play.Give(2, 6);
+        Play.Tile(6).SetNumberOfHousesMade(1);
+        Play.Tile(6).allHouses[0].SetActive(true);
         play.Roll(2, 2);
         play.Run("click PassTurnBtn", "wait 1");
         Assert.Equal(2, AppController.currentTurnHolder);
@@ -304,6 +306,7 @@ public class TurnTests
         Assert.Null(GameObject.Find("PlayerRow2"));
         Assert.False(Play.Seat(2).GetComponent<SpriteRenderer>().enabled);
         Assert.Equal(-1, Play.Tile(6).ownerId);
+        Assert.DoesNotContain("tile 6: 1 house(s)", play.Run("screen"));
         Assert.Equal(3, AppController.currentTurnHolder);
 
         // what seat 2 owed is not charged to the next seat that mortgages
