@@ -16,8 +16,6 @@ namespace UnityEngine
 
         public static implicit operator bool(Object o) { return o != null && !o.destroyed; }
 
-        public override string ToString() { return name; }
-
         /// <summary>A deep copy of a GameObject's tree, or of a lone object; references into the copied tree point into the copy.</summary>
         public static T Instantiate<T>(T original) where T : Object
         {
@@ -282,13 +280,12 @@ namespace UnityEngine
         public AudioClip(string name) { this.name = name; }
     }
 
-    /// <summary>Sound is not played here; it only keeps whether it plays.</summary>
+    /// <summary>Nothing is played here.</summary>
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
-        public bool isPlaying { get; private set; }
-        public void Play() { isPlaying = true; }
-        public void Stop() { isPlaying = false; }
+        public void Play() { }
+        public void Stop() { }
     }
 
     /// <summary>

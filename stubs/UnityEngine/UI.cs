@@ -79,17 +79,16 @@ namespace UnityEngine.UI
     {
         public class SliderEvent : UnityEvent<float> { }
         public SliderEvent onValueChanged = new SliderEvent();
-        public float minValue;
         public float maxValue = 1f;
         float current;
 
-        /// <summary>Kept between minValue and maxValue; a change fires onValueChanged.</summary>
+        /// <summary>Kept between 0 and maxValue; a change fires onValueChanged.</summary>
         public float value
         {
             get { return current; }
             set
             {
-                float v = Math.Clamp(value, minValue, Math.Max(minValue, maxValue));
+                float v = Math.Clamp(value, 0, Math.Max(0, maxValue));
                 if (v == current) return;
                 current = v;
                 onValueChanged.Invoke(v);
