@@ -73,7 +73,7 @@ public class Host
         {
             EventSystem.current.currentSelectedGameObject = button.gameObject;
             try { button.onClick.Invoke(); }
-            catch (Exception e) { Engine.Errors.Add(e.ToString()); Console.Error.WriteLine("Exception in click " + name + ": " + e); }
+            catch (Exception e) { Engine.LogException("click " + name, e); }
             Engine.Frame();
             return;
         }

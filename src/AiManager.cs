@@ -37,9 +37,7 @@ public class AiManager : MonoBehaviour
                 && obManager.GetPlayerCash(playerId) >= plot.GetHousePrice())
             {
                 obManager.MakeHouse(adress, playerId, plot.GetHousePrice());
-                int houses = plot.GetNumberOfHousesMade();
-                plot.allHouses[houses - 1].SetActive(true);
-                plot.allHouses[houses - 1].GetComponent<SpriteRenderer>().sprite = plot.allHouseImages[houses - 1];
+                plot.ShowBuildings();
             }
         }
 
@@ -63,11 +61,7 @@ public class AiManager : MonoBehaviour
             if (plot.GetNumberOfHousesMade() >= 4 && !plot.IsHotelMade() && obManager.GetPlayerCash(playerId) >= plot.GetHotelPrice())
             {
                 obManager.MakeHotel(adress, playerId, plot.GetHotelPrice());
-                for (int j = 0; j < plot.allHouses.Length; j++)
-                {
-                    plot.allHouses[j].SetActive(false);
-                }
-                plot.hotel.SetActive(true);
+                plot.ShowBuildings();
             }
         }
 

@@ -223,6 +223,17 @@ public class Plot : MonoBehaviour
         dataObj.SetHotel(true);
     }
 
+    //shows the houses made, or the hotel in their place
+    public void ShowBuildings()
+    {
+        for (int i = 0; i < allHouses.Length; ++i)
+        {
+            allHouses[i].SetActive(i < GetNumberOfHousesMade() && !IsHotelMade());
+            allHouses[i].GetComponent<SpriteRenderer>().sprite = allHouseImages[i];
+        }
+        hotel.SetActive(IsHotelMade());
+    }
+
     //calculates the rent from the data
     public int CalculatRent()
     {
@@ -362,11 +373,7 @@ public class Plot : MonoBehaviour
 
             SetNumberOfHousesMade(0);
             dataObj.SetHotel(false);
-            for (int i = 0; i < allHouses.Length; ++i)
-            {
-                allHouses[i].SetActive(false);
-            }
-            hotel.SetActive(false);
+            ShowBuildings();
         }
     }
 
@@ -428,11 +435,7 @@ public class Plot : MonoBehaviour
             }
 
             // The saved houses or hotel are shown again.
-            for (int i = 0; i < allHouses.Length; ++i)
-            {
-                allHouses[i].SetActive(i < PDH.numberOfHousesMade && !PDH.hasMadeHotel);
-            }
-            hotel.SetActive(PDH.hasMadeHotel);
+            ShowBuildings();
 
         }
         else if (p_Type == propertyType.Stations || p_Type == propertyType.Company)

@@ -33,7 +33,7 @@ namespace UnityEngine
 
         public static IReadOnlyList<GameObject> Objects { get { return objects; } }
 
-        internal static void LogException(string where, Exception e)
+        public static void LogException(string where, Exception e)
         {
             string text = "Exception in " + where + ": " + e;
             Errors.Add(text);
