@@ -591,13 +591,14 @@ public class DialogeManager : MonoBehaviour {
 
 
 	/// <summary>
-	/// Clears both sides' picks and sliders. playerCashForOffer and otherPlayerCashForOffer are not
-	/// reset here.
+	/// Clears both sides' picks, cash and sliders.
 	/// </summary>
 	public void CloseDealsDbHandler()
 	{
 		AppController.playerPropertiesInDeal = new ArrayList ();
 		AppController.otherPlayerPropertiesInDeal = new ArrayList();
+		AppController.playerCashForOffer = 0;
+		AppController.otherPlayerCashForOffer = 0;
 		otherPlayerSlider.value = 0;
 		playerSlider.value = 0;
 		for(int i = currentScrollor.transform.childCount ; i > 0 ; i--)

@@ -122,6 +122,20 @@ public class ManageTests
     }
 
     [Fact]
+    public void TheCashOfARejectedOfferDoesNotCarryIntoTheNext()
+    {
+        var play = Play.NewGame("human", "human");
+        Play.Give(0, 6);
+        Play.Give(1, 8);
+        play.Run("click Deals", "click HandlePlayers1", "slide PlayerSlider 30", "slide OtherPlayerSlider 20", "click OfferBtnDealsDb", "click Reject");
+        string offer = play.Run("click Deals", "click HandlePlayers1", "click Thorn Valley", "click Reed Marsh", "click OfferBtnDealsDb");
+        Assert.Contains("wants to swap Thorn Valley, and $0 With Reed Marsh, and $0 of", offer);
+        play.Run("click Accept");
+        Assert.Equal(1500, Play.Seat(0).cashInHand);
+        Assert.Equal(1500, Play.Seat(1).cashInHand);
+    }
+
+    [Fact]
     public void ABotAnswersAnOfferByItsWorth()
     {
         var play = Play.NewGame("human", "bot");
