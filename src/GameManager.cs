@@ -997,8 +997,8 @@ public class GameManager : MonoBehaviour {
 		for (int i = 0; i < allFirstProperties.Count; i++) {
 			int adress = (int)allFirstProperties [i];
 			int houses = boardInstance.NumberOfHousesMadeOnProperty (adress);
-			// Only plots with at least 4 houses can take a hotel.
-			if (houses >= 4) {
+			// Only plots with at least 4 houses and no hotel yet can take a hotel.
+			if (houses >= 4 && !boardInstance.GetIsHotelMade (adress)) {
 				//set the adress to the output array
 				allCorrectProperties.Add (adress);
 			}

@@ -81,6 +81,9 @@ public class ManageTests
         Assert.DoesNotContain("tile 1: 4 house(s)", screen);
         Assert.Equal(1300, Play.Seat(0).cashInHand);
         Assert.Equal(420, Rent(1, 0));
+        Assert.Contains("You must have 4 houses", play.Run("click MakeHotel"));
+        Assert.DoesNotContain("highlighted", play.Run("screen"));
+        play.Run("wait 2");
 
         // seat 1 holds one plot of three
         Play.Game.TurnOver();
