@@ -92,7 +92,8 @@ public class SaveGameState {
 
     public void DeleteData(string key) {
 
-        System.IO.File.Delete(PATH+ key +".binary");
+        if (hasData(key))
+            System.IO.File.Delete(PATH+ key +".binary");
     }
 
     public bool hasData(string key) {

@@ -101,6 +101,14 @@ public class StartTests
     }
 
     [Fact]
+    public void ReplayOnAFolderWithNoSavedGameLoadsTheSeats()
+    {
+        var play = Play.NewGame("human", "human");
+        Assert.Contains("== scene Selection ==", play.Run("click PauseGame", "click Replay"));
+        Assert.Equal(0, PrefManager.GetGameSavedValue());
+    }
+
+    [Fact]
     public void HomeSavesAndContinueResumesAfterARestart()
     {
         var play = Play.NewGame("human", "human");
