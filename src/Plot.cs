@@ -99,16 +99,11 @@ public class Plot : MonoBehaviour
             if (canMakeHouse == true)
             {
 
-                // MakeHouse is expected to raise the house count first; the count minus one then
-                // picks the house slot and its sprite, so a count of 0 would index at -1.
                 obManager.GetComponent<GameManager>().MakeHouse(adress, ownerId, GetHousePrice());
 
                 Debug.Log("prroobbbllm" + GetNumberOfHousesMade());
-                //make the house visible
-                allHouses[GetNumberOfHousesMade() - 1].SetActive(true);
-
-                //and set the sprite accroding to the number of houses made
-                allHouses[(GetNumberOfHousesMade() - 1)].GetComponent<SpriteRenderer>().sprite = allHouseImages[(GetNumberOfHousesMade() - 1)];
+                //draws the houses the data holds, whether or not MakeHouse could build one
+                ShowBuildings();
             }
 
 
@@ -120,19 +115,13 @@ public class Plot : MonoBehaviour
 
                 obManager.GetComponent<GameManager>().MakeHotel(adress, ownerId, GetHotelPrice());
 
-                // A hotel replaces every house, so all house objects are hidden before the hotel
-                // is shown.
-                for (int i = 0; i < allHouses.Length; ++i)
-                {
-                    allHouses[i].SetActive(false);
-
-                }
+                // Draws the hotel in place of the houses only when MakeHotel built it.
+                ShowBuildings();
                 
                     //hide this property sprite
                     GetComponent<SpriteRenderer>().enabled = false;
                     GetComponent<SpriteRenderer>().sortingOrder = 0;
                     canMakeHotel = false;
-                    hotel.SetActive(true);
 
             }
 

@@ -66,15 +66,23 @@ public class ManageTests
         Assert.Equal(30, Rent(1, 0));
 
         Play.Seat(0).cashInHand = 10;
-        Assert.Contains("Not enough cash", play.Run("click 1"));
-        Assert.DoesNotContain("highlighted", play.Run("screen"));
-        Assert.Equal(1, Play.Tile(1).GetNumberOfHousesMade());
+        Assert.Contains("Not enough cash", play.Run("click 3"));
+        screen = play.Run("screen");
+        Assert.DoesNotContain("highlighted", screen);
+        Assert.DoesNotContain("tile 3: 1 house(s)", screen);
+        Assert.Equal(0, Play.Tile(3).GetNumberOfHousesMade());
         play.Run("click CloseNotEnoughtCoinsDb", "click StopHouseMaking");
 
         Play.Seat(0).cashInHand = 1500;
         play.Run("click MakeHouse", "click 1", "click 1", "click 1", "click StopHouseMaking");
         Assert.Equal(4, Play.Tile(1).GetNumberOfHousesMade());
-        Assert.Equal(1350, Play.Seat(0).cashInHand);
+        Play.Seat(0).cashInHand = 10;
+        Assert.Contains("Not enough cash", play.Run("click MakeHotel", "click 1"));
+        screen = play.Run("click CloseNotEnoughtCoinsDb", "screen");
+        Assert.Contains("tile 1: 4 house(s)", screen);
+        Assert.DoesNotContain("tile 1: hotel", screen);
+        Assert.Equal(10, Play.Seat(0).cashInHand);
+        Play.Seat(0).cashInHand = 1350;
         Assert.Contains("tile 1: highlighted", play.Run("click MakeHotel", "screen"));
         screen = play.Run("click 1", "click StopHotelMaking", "screen");
         Assert.Contains("tile 1: hotel", screen);
