@@ -1995,6 +1995,13 @@ public class GameManager : MonoBehaviour {
 
 		//properties Load
 		boardInstance.CallPlayersToLoadData ();
+		// The plots' mortgage flags are not saved; each seat's loaded mortgage list sets them again.
+		for (int i = 0; i < playerManagerInstance.allPlayers.Length; i++) {
+			ArrayList proList = playerManagerInstance.RequestPropertiesInMortgage (i);
+			for (int j = 0; proList != null && j < proList.Count; j++) {
+				boardInstance.SetMortgageValue ((int)proList [j], true);
+			}
+		}
 		// Waits 0.2 seconds so the names and rows are refreshed from the loaded players.
 		Invoke ("UpdateData", 0.2f);
 

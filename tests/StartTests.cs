@@ -120,6 +120,7 @@ public class StartTests
         Play.Tile(6).allHouses[0].SetActive(true);
         Play.Tile(6).allHouses[1].SetActive(true);
         AppController.allTaxCollected = 300;
+        play.Run("click MortgageDb", "click 5", "click CancelMortgage", "click CloseCardData");
         Assert.Contains("PauseDb/Title: Paused", play.Run("click PauseGame"));
         Assert.Equal(0, Time.timeScale);
         Assert.Contains("== scene mainmenu ==", play.Run("click Home"));
@@ -130,7 +131,7 @@ public class StartTests
         new Host(play.Output);
         Engine.LoadNow(2);
         string resumed = play.Run("click StartGamefalse", "wait 1", "screen");
-        Assert.Contains("token Player1 on tile 5 $1300", resumed);
+        Assert.Contains("token Player1 on tile 5 $1400", resumed);
         Assert.Contains("token Player2 on tile 6 $1400", resumed);
         Assert.Contains("tile 6: 2 house(s)", resumed);
         Assert.Equal(1, Play.Tile(6).ownerId);
@@ -140,6 +141,8 @@ public class StartTests
         Assert.Equal(0, AppController.currentTurnHolder);
         Assert.True(AppController.canRollDice);
         Assert.Equal(2, resumed.Split("  token ").Length - 1);
+        Assert.Contains("tile 5: highlighted", play.Run("click ReleaseProperty", "screen"));
+        play.Run("click CancelReleasing");
 
         play.Run("click PauseGame", "click Resume");
         Assert.Equal(1, Time.timeScale);
