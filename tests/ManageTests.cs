@@ -76,6 +76,7 @@ public class ManageTests
         Play.Seat(0).cashInHand = 1500;
         play.Run("click MakeHouse", "click 1", "click 1", "click 1", "click StopHouseMaking");
         Assert.Equal(4, Play.Tile(1).GetNumberOfHousesMade());
+        Assert.Equal(1350, Play.Seat(0).cashInHand);
         Play.Seat(0).cashInHand = 10;
         Assert.Contains("Not enough cash", play.Run("click MakeHotel", "click 1"));
         screen = play.Run("click CloseNotEnoughtCoinsDb", "screen");
