@@ -1567,8 +1567,14 @@ public class GameManager : MonoBehaviour {
 	{
 		int amount = 10;
 		bool hasEnough = true;
+		int payers = 0;
 		Debug.Log ("Its Your Birthday");
 		for (int i = 0; i < playerManagerInstance.allPlayers.Length; i++) {
+			// Seats that are off or bankrupt neither pay nor count.
+			if (GetPlayerState (i) == playerState.NotPlaying)
+				continue;
+			if (i != AppController.currentTurnHolder)
+				payers++;
 			// Skips the birthday player and every index up to turnShifter. After a shortfall this
 			// resumes with the players who have not yet been charged.
 			if (i != AppController.currentTurnHolder&&i>AppController.turnShifter ) {
@@ -1593,9 +1599,9 @@ public class GameManager : MonoBehaviour {
 
 		if (hasEnough) {
 			int playerCashNew = GetPlayerCash (AppController.currentTurnHolder);
-			// Credits 10 for each other seat in allPlayers. For example, with 4 seats the birthday
-			// player receives 30.
-			playerCashNew += (amount * (playerManagerInstance.allPlayers.Length - 1));
+			// Credits 10 for each other seat still playing. For example, with 4 such seats the
+			// birthday player receives 30.
+			playerCashNew += (amount * payers);
 			playerManagerInstance.SetPlayerCash (playerCashNew);
 			// The collection is over.
 			AppController.turnShifter = -1;

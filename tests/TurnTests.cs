@@ -248,9 +248,9 @@ public class TurnTests
     [Fact]
     public void EachBankCardDoesWhatItSays()
     {
-        // card: tile and cash after it, from tile 17 with 1500; the birthday takes 10 from each of the other five seats
+        // card: tile and cash after it, from tile 17 with 1500; the birthday takes 10 from the other seat in play
         int[,] expected = {
-            { 17, 1510 }, { 17, 1520 }, { 17, 1400 }, { 17, 1450 }, { 0, 1900 }, { 17, 1490 }, { 17, 1550 }, { 1, 1700 },
+            { 17, 1510 }, { 17, 1520 }, { 17, 1400 }, { 17, 1450 }, { 0, 1900 }, { 17, 1490 }, { 17, 1510 }, { 1, 1700 },
             { 17, 1600 }, { 17, 1525 }, { 17, 1700 }, { 17, 1450 }, { 17, 1550 }, { 17, 1600 }, { 10, 1500 }, { 17, 1500 } };
         for (int card = 0; card < 16; card++)
         {
@@ -277,14 +277,14 @@ public class TurnTests
         play.Run("click MortgageDb", "click 8");
         Assert.Equal(45, Play.Seat(1).cashInHand);
         Assert.Equal(1490, Play.Seat(2).cashInHand);
-        Assert.Equal(1550, Play.Seat(0).cashInHand);
+        Assert.Equal(1520, Play.Seat(0).cashInHand);
         Assert.Equal(0, AppController.currentTurnHolder);
         Assert.Equal(-1, AppController.turnShifter);
 
         // a later mortgage is only a mortgage
         Play.Give(0, 6);
         play.Run("wait 3", "click MortgageDb", "click 6", "click CancelMortgage");
-        Assert.Equal(1600, Play.Seat(0).cashInHand);
+        Assert.Equal(1570, Play.Seat(0).cashInHand);
         Assert.Equal(45, Play.Seat(1).cashInHand);
         Assert.Equal(0, AppController.currentTurnHolder);
     }
@@ -313,6 +313,11 @@ public class TurnTests
         Play.Give(3, 9);
         play.Run("click MortgageDb", "click 9", "click CancelMortgage");
         Assert.Equal(1560, Play.Seat(3).cashInHand);
+
+        // a birthday leaves out the off seat and the bankrupt one, who has $5
+        Play.Game.bankInstance.ExecuteBank(6);
+        play.Run("wait 3");
+        Assert.Equal((3, 1570, 1500, 5), (AppController.currentTurnHolder, Play.Seat(3).cashInHand, Play.Seat(1).cashInHand, Play.Seat(2).cashInHand));
 
         Play.Game.dialogeInstance.ShowNotEnoughCashDb(true);
         Assert.Contains("GameOverDb/Winner: 'Player1' is The Winner", play.Run("click GoBankRuptPlayer"));
