@@ -213,10 +213,9 @@ public class DialogeManager : MonoBehaviour {
 	// Scrollor Reset 
 	public void ResetScrollor()
 	{
-		// Destroy only takes effect at the end of the frame, so childCount never drops inside this
-		// loop. With one or more children it never ends.
-		while (transform.GetChild(0).transform.GetChild(0).transform.GetChild(0).transform.childCount > 0) {
-			Destroy (transform.GetChild(0).transform.GetChild(0).transform.GetChild(0).transform.GetChild(0).gameObject);
+		// Destroy only takes effect at the end of the frame, so each child is destroyed by index.
+		for (int i = transform.GetChild(0).transform.GetChild(0).transform.GetChild(0).transform.childCount ; i > 0 ; i--) {
+			Destroy (transform.GetChild(0).transform.GetChild(0).transform.GetChild(0).transform.GetChild(i - 1).gameObject);
 		}
 	}
 
