@@ -12,14 +12,14 @@ public class Board : MonoBehaviour {
     public GameManager obManager;
 
     /// <summary>
-    /// Hands out the shared instance, creating one if none is set yet; nothing shown assigns
+    /// Hands out the scene's board, found the first time it is asked for; nothing shown assigns
     /// bInstance except this method.
     /// </summary>
     public static Board GetBInstance() // static because we need the singleton when we load the scene frist time
     {
         if (bInstance == null)
         {
-            bInstance = new Board();
+            bInstance = FindObjectOfType<Board>();
         }
 
         return bInstance;

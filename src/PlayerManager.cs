@@ -10,10 +10,10 @@ public class PlayerManager : MonoBehaviour
 {
 
     /// <summary>
-    /// Creating a MonoBehaviour with new gives an object with no GameObject and no inspector
-    /// arrays, so allPlayers stays null on this instance.
+    /// The scene's manager, found the first time it is asked for; one made with new would have no
+    /// GameObject and no inspector arrays.
     /// </summary>
-    static PlayerManager pMInstance = new PlayerManager();
+    static PlayerManager pMInstance;
     public Player[] allPlayers;
 
     public static PlayerManager GetPMInstance()
@@ -21,7 +21,7 @@ public class PlayerManager : MonoBehaviour
 
         if (pMInstance == null)
         {
-            pMInstance = new PlayerManager();
+            pMInstance = FindObjectOfType<PlayerManager>();
         }
         return pMInstance;
     }

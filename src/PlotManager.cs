@@ -8,16 +8,16 @@ public class PlotManager : MonoBehaviour
 {
 
     /// <summary>
-    /// Made with new, so this instance has no GameObject and is not the one in the scene.
+    /// The scene's manager, found the first time it is asked for.
     /// </summary>
-    static PlotManager plotManagerInstance = new PlotManager();
+    static PlotManager plotManagerInstance;
 
     //gets instance fro Singleton
     public static PlotManager GetPlMInstance()
     {
         if (plotManagerInstance == null)
         {
-            plotManagerInstance = new PlotManager();
+            plotManagerInstance = FindObjectOfType<PlotManager>();
         }
         return plotManagerInstance;
     }

@@ -28,6 +28,15 @@ namespace UnityEngine
             return copy as T;
         }
 
+        /// <summary>The first script of that type on an active object.</summary>
+        public static T FindObjectOfType<T>() where T : Object
+        {
+            foreach (GameObject go in Engine.objects)
+                if (go.activeInHierarchy)
+                    foreach (Component c in go.components) if (c is T t) return t;
+            return null;
+        }
+
         public static void Destroy(Object obj)
         {
             GameObject go = obj as GameObject ?? (obj as Component)?.gameObject;
