@@ -1888,13 +1888,19 @@ public class GameManager : MonoBehaviour {
 	//bankruptcy
 	public void DeclareBankruptcy(int playerId)
 	{
-		// Resets every plot returned by the no-argument property request before the player is
-		// removed. TurnUpdate then either passes the turn or ends the game.
+		// Resets every plot returned by the no-argument property request, and every plot the
+		// player has in mortgage, before the player is removed. TurnUpdate then either passes the
+		// turn or ends the game.
 		ArrayList playerList = playerManagerInstance.RequestPlayerProperties ();
 
 		for (int i = 0; i < playerList.Count; i++) {
 			int adress = (int)playerList [i];
 			boardInstance.Property_Resetting (adress);
+		}
+		ArrayList mortgageList = playerManagerInstance.RequestPropertiesInMortgage (playerId);
+		for (int i = 0; i < mortgageList.Count; i++) {
+			boardInstance.Property_Resetting ((int)mortgageList [i]);
+			boardInstance.SetMortgageValue ((int)mortgageList [i], false);
 		}
 
 		allPlayersValue [playerId].SetActive (false);

@@ -294,18 +294,20 @@ public class TurnTests
     {
         var play = Play.NewGame("human", "off", "human", "human");
         Play.Give(0, 8);
-        Play.Give(2, 6);
+        Play.Give(2, 6, 11);
         Play.Tile(6).SetNumberOfHousesMade(1);
         Play.Tile(6).allHouses[0].SetActive(true);
         play.Roll(2, 2);
         play.Run("click PassTurnBtn", "wait 1");
         Assert.Equal(2, AppController.currentTurnHolder);
+        play.Run("click MortgageDb", "click 11", "click CancelMortgage", "click CloseCardData");
         Play.Seat(2).cashInHand = 5;
         Assert.Contains("Not enough cash", play.Roll(4, 4));
         Assert.Contains("[ad]", play.Run("click GoBankRuptPlayer", "wait 1"));
         Assert.Null(GameObject.Find("PlayerRow2"));
         Assert.False(Play.Seat(2).GetComponent<SpriteRenderer>().enabled);
         Assert.Equal(-1, Play.Tile(6).ownerId);
+        Assert.Equal((-1, false), (Play.Tile(11).ownerId, Play.Game.boardInstance.ReturnMortgageValue(11)));
         Assert.DoesNotContain("tile 6: 1 house(s)", play.Run("screen"));
         Assert.Equal(3, AppController.currentTurnHolder);
 
