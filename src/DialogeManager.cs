@@ -169,10 +169,9 @@ public class DialogeManager : MonoBehaviour {
 	/*** Not enought cash panel ***/
 	public void ShowNotEnoughCashDb(bool value)
 	{
-        // The bankruptcy sound plays on every call, including calls made to hide the dialog, as
-        // long as music is on.
+        // The bankruptcy sound plays when the dialog is shown, as long as music is on.
         this.GetComponent<AudioSource>().clip = bankRuptSound;
-        if (AppController.isMusic)
+        if (value && AppController.isMusic)
             this.GetComponent<AudioSource>().Play();
         // A human gets the choice dialog. A bot is declared bankrupt when the dialog would be
         // shown.
