@@ -395,8 +395,8 @@ public class DialogeManager : MonoBehaviour {
 		myMoney.text = "";
 		otherMoney.text = "";
 		DealsDbHandler (true);
-		// Buttons are only ever turned off here, never back on, so a button hidden for an earlier
-		// turn holder stays hidden.
+		// The loop above turns these same buttons back on, so a button hidden for an earlier turn
+		// holder comes back.
 		for (int i = 0; i < dealPlayersBtn.Length; i++) {
 			if(i== AppController.currentTurnHolder)
 			{

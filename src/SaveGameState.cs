@@ -49,11 +49,10 @@ public class SaveGameState {
 
             // File.Create truncates an existing file, so a save replaces the last one for that
             // key.
-            FileStream fs = File.Create(PATH + key + ".binary");
-
-            bf.Serialize(fs, obj);
-
-            fs.Close();
+            using (FileStream fs = File.Create(PATH + key + ".binary"))
+            {
+                bf.Serialize(fs, obj);
+            }
         }
         else 
         {
@@ -72,11 +71,11 @@ public class SaveGameState {
         //only the save data types may be read back
         bf.Binder = new SaveDataBinder(typeof(T));
 
-        FileStream fs = System.IO.File.Open(PATH +key+".binary", System.IO.FileMode.Open);
-
-        object obj = bf.Deserialize(fs);
-
-        fs.Close();
+        object obj;
+        using (FileStream fs = System.IO.File.Open(PATH +key+".binary", System.IO.FileMode.Open))
+        {
+            obj = bf.Deserialize(fs);
+        }
 
         // A mismatch is only logged; the cast below still throws InvalidCastException.
         if (!(obj is T))
