@@ -153,6 +153,16 @@ public class TurnTests
         play.Run("click MortgageDb", "click 6");
         Assert.Contains("PassTurnDb/Title", play.Run("click CancelMortgage"));
         Assert.Equal(0, Play.Seat(1).cashInHand);
+
+        // so is the drunk-driving fine
+        play.Run("click PassTurnBtn", "wait 1");
+        Play.Give(0, 8);
+        Play.Seat(0).cashInHand = 10;
+        Play.Find<Luck>().ExecuteLuck(13);
+        Assert.Contains("Not enough cash", play.Run("wait 3"));
+        play.Run("click MortgageDb", "click 8");
+        Assert.Contains("PassTurnDb/Title", play.Run("click CancelMortgage"));
+        Assert.Equal(40, Play.Seat(0).cashInHand);
     }
 
     [Fact]
