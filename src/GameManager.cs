@@ -1900,7 +1900,6 @@ public class GameManager : MonoBehaviour {
 		ArrayList mortgageList = playerManagerInstance.RequestPropertiesInMortgage (playerId);
 		for (int i = 0; i < mortgageList.Count; i++) {
 			boardInstance.Property_Resetting ((int)mortgageList [i]);
-			boardInstance.SetMortgageValue ((int)mortgageList [i], false);
 		}
 
 		allPlayersValue [playerId].SetActive (false);

@@ -352,11 +352,12 @@ public class Plot : MonoBehaviour
 
 
     /// <summary>
-    /// Houses and hotel are cleared only for properties; the mortgage flag is left as it is.
+    /// Houses and hotel are cleared only for properties; the mortgage flag is cleared for every plot.
     /// </summary>
     public void Reset_Property()
     {
         ownerId = -1;
+        SetMortgageValue(false);
         if (p_Type == propertyType.Property)
         {
 
