@@ -79,7 +79,7 @@ public class GameManager : MonoBehaviour {
 	{
 	}
 
-	//Function fr Name of Player based on no (Completeed)
+	//Function fr Name of Player based on no
 	public string RequestPlayerName(int playerId)
 	{
 		return playerManagerInstance.ReturnPlayerName (playerId);
@@ -226,7 +226,7 @@ public class GameManager : MonoBehaviour {
 
 
 
-	//Anti-Clockwise walk of token (completed)
+	//Anti-Clockwise walk of token
 	public void GetNextTilePos()
 	{
         // Runs once per finished step. When reset is already true, the token is on its target,
