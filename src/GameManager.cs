@@ -99,8 +99,7 @@ public class GameManager : MonoBehaviour {
 			PermissionGivenForMovement (AppController.currentTurnHolder); 
 		} else {
 			Debug.Log ("Player is In Jail Cannot Move");
-			string tff = "'" + RequestPlayerName(AppController.currentTurnHolder)+"' "+"is In jail";
-			dialogeInstance.ShowNotifiactaionDB (tff);
+			dialogeInstance.ShowNotifiactaionDB ("'" + RequestPlayerName(AppController.currentTurnHolder)+"' "+"is In jail");
 			Invoke ("TurnOver",3f);
 		}
 
@@ -347,8 +346,7 @@ public class GameManager : MonoBehaviour {
 
 		} else {
 			Debug.Log ("Player" + (pId + 1) + " is The Winner");
-			string tft = "'" + RequestPlayerName (pId) + "' " + "is The Winner";
-			dialogeInstance.GameOver (tft);
+			dialogeInstance.GameOver ("'" + RequestPlayerName (pId) + "' " + "is The Winner");
 
 
 		}
@@ -377,8 +375,7 @@ public class GameManager : MonoBehaviour {
 			hasCrossedStart = false;
 			int startCash = GetPlayerCash(AppController.currentTurnHolder);
 			startCash+=200;
-			string tft5 = "You recieve $200 every time you cross START";
-			dialogeInstance.ShowNotifiactaionDB(tft5);
+			dialogeInstance.ShowNotifiactaionDB("You recieve $200 every time you cross START");
 			playerManagerInstance.SetPlayerCash(startCash);
 		}
 
@@ -442,8 +439,7 @@ public class GameManager : MonoBehaviour {
 			AppController.allTaxCollected = AppController.allTaxCollected + tax;
 			Debug.Log (AppController.allTaxCollected + " total Tax");
 			playerManagerInstance.SetPlayerCash (cash);
-			string tss = "'" + RequestPlayerName (AppController.currentTurnHolder) + "' " + "Pays " + tax + "$" + " tax";
-			dialogeInstance.ShowNotifiactaionDB (tss);
+			dialogeInstance.ShowNotifiactaionDB ("'" + RequestPlayerName (AppController.currentTurnHolder) + "' " + "Pays " + tax + "$" + " tax");
 			TurnOver ();
 		} else {
 			dialogeInstance.ShowNotEnoughCashDb (true);
@@ -461,8 +457,7 @@ public class GameManager : MonoBehaviour {
 		// the amount.
 		cash = cash + AppController.allTaxCollected;
 		playerManagerInstance.SetPlayerCash (cash);
-		string tfft = "'" + RequestPlayerName (AppController.currentTurnHolder) + "' " + "Gets " + AppController.allTaxCollected + "$" + " TaxMoney";
-		dialogeInstance.ShowNotifiactaionDB (tfft);
+		dialogeInstance.ShowNotifiactaionDB ("'" + RequestPlayerName (AppController.currentTurnHolder) + "' " + "Gets " + AppController.allTaxCollected + "$" + " TaxMoney");
 		AppController.allTaxCollected = 0;
 		TurnOver ();
 	}
@@ -475,8 +470,7 @@ public class GameManager : MonoBehaviour {
 		Debug.Log ("Start" + cash);
 		cash = cash + 400;
 		playerManagerInstance.SetPlayerCash (cash);
-		string tfft1 = "'" + RequestPlayerName (AppController.currentTurnHolder) + "' "+"is At Start and Gets 400$";
-		dialogeInstance.ShowNotifiactaionDB (tfft1);
+		dialogeInstance.ShowNotifiactaionDB ("'" + RequestPlayerName (AppController.currentTurnHolder) + "' "+"is At Start and Gets 400$");
 		TurnOver ();
 	}
 
@@ -495,8 +489,7 @@ public class GameManager : MonoBehaviour {
 			TurnOver ();
 		}
 		if (pType == propertyType.GoToPrison) {
-			string tft3 = "'" + RequestPlayerName (AppController.currentTurnHolder) + "' "+"Is Goin to Jail";
-			dialogeInstance.ShowNotifiactaionDB (tft3);
+			dialogeInstance.ShowNotifiactaionDB ("'" + RequestPlayerName (AppController.currentTurnHolder) + "' "+"Is Goin to Jail");
 			// Waits 3 seconds so the jail notice is seen before the token moves.
 			Invoke ("GoToJailGPWait", 3f);
 		}
@@ -554,8 +547,7 @@ public class GameManager : MonoBehaviour {
 				ownerCash += rentPrice;
 				playerManagerInstance.SetPlayerCash (ownerCash, ownerid);
 				playerManagerInstance.SetPlayerCash (tPlayerId);
-				string tft2 = "'" + RequestPlayerName (AppController.currentTurnHolder) + "' "+"Pays " + rentPrice +"$" + " rent" + " To" +" '"+ RequestPlayerName (ownerid) + "'";
-				dialogeInstance.ShowNotifiactaionDB (tft2);
+				dialogeInstance.ShowNotifiactaionDB ("'" + RequestPlayerName (AppController.currentTurnHolder) + "' "+"Pays " + rentPrice +"$" + " rent" + " To" +" '"+ RequestPlayerName (ownerid) + "'");
 				TurnOver ();
 			} else {
 				int ownerCash = playerManagerInstance.RequestCash (ownerid);
@@ -567,8 +559,7 @@ public class GameManager : MonoBehaviour {
 				dialogeInstance.ShowNotEnoughCashDb (true);
 			}
 		} else {
-			string tfft = "'" + RequestPlayerName (ownerid) + "' " +"Is In Jail";
-			dialogeInstance.ShowNotifiactaionDB (tfft);
+			dialogeInstance.ShowNotifiactaionDB ("'" + RequestPlayerName (ownerid) + "' " +"Is In Jail");
 			TurnOver ();
 		}
 	}
@@ -628,9 +619,7 @@ public class GameManager : MonoBehaviour {
 
 
 
-			string tftv = string.Empty;;
-			string propertyBaught = "PropertyBaught";
-			dialogeInstance.ShowNotifiactaionDB (tftv,propertyBaught);
+			dialogeInstance.ShowNotifiactaionDB (string.Empty, "PropertyBaught");
 			TurnOver ();
 		} else {
 			dialogeInstance.ShowBuyPropertyDb (false);
@@ -663,10 +652,10 @@ public class GameManager : MonoBehaviour {
 
 	public bool DoPlayerOwnPrisonFreeCard()
 	{
-		int kgs = playerManagerInstance.RequestNumberOfPrisonCards ();
+		int prisonCards = playerManagerInstance.RequestNumberOfPrisonCards ();
 		bool valueToReturn = false;
 
-		if (kgs>0) {
+		if (prisonCards>0) {
 			valueToReturn = true;
 		} else {
 			valueToReturn = false;
@@ -710,14 +699,12 @@ public class GameManager : MonoBehaviour {
 
 			Debug.Log ("Paid Fine");
 			dialogeInstance.InJailDb (false);
-			string tff = "'" + RequestPlayerName(AppController.currentTurnHolder)+"' "+"Paid Fine and is Free";
-			dialogeInstance.ShowNotifiactaionDB (tff);
+			dialogeInstance.ShowNotifiactaionDB ("'" + RequestPlayerName(AppController.currentTurnHolder)+"' "+"Paid Fine and is Free");
 			// After a fine is paid or refused, the same routine decides whether the player rolls
 			// or must settle up.
 			Invoke ("ForNotEnoughCoins",3f);
 		} else {
-			string kf = "Not Enough coins";
-			dialogeInstance.ShowNotifiactaionDB (kf);
+			dialogeInstance.ShowNotifiactaionDB ("Not Enough coins");
 			dialogeInstance.InJailDb (false);
 			Invoke ("ForNotEnoughCoins",3f);
 		}
@@ -732,18 +719,18 @@ public class GameManager : MonoBehaviour {
 	{
 		switch (GetPlayerState (AppController.currentTurnHolder)) {
 		case playerState.Human:
-			int kff = playerManagerInstance.RequestPlayerPrisonTurnCounter ();
+			int prisonTurns = playerManagerInstance.RequestPlayerPrisonTurnCounter ();
 			// After 3 or more jailed turns, a human must pay through the not-enough-cash dialog,
 			// and a bot goes bankrupt.
-			if (kff >= 3) {
+			if (prisonTurns >= 3) {
 				dialogeInstance.ShowNotEnoughCashDb (true);
 			} else {
 				AppController.canRollDice = true;
 			}
 			break;
 		case playerState.Bot:
-			int jf = playerManagerInstance.RequestPlayerPrisonTurnCounter ();
-			if (jf >= 3) {
+			int prisonTurnsForAi = playerManagerInstance.RequestPlayerPrisonTurnCounter ();
+			if (prisonTurnsForAi >= 3) {
 				DeclareBankruptcy (AppController.currentTurnHolder);
 			} else {
 				aiInstance.StartTurn ();
@@ -912,8 +899,7 @@ public class GameManager : MonoBehaviour {
 				aiInstance.DiceRoll ();
 				break;
 			case playerState.Human:
-				string sfs = "You must own all properties of the same color and be on turn to make House";
-				dialogeInstance.ShowNotifiactaionDB (sfs);
+				dialogeInstance.ShowNotifiactaionDB ("You must own all properties of the same color and be on turn to make House");
 				break;
 			}
 		}
@@ -968,9 +954,9 @@ public class GameManager : MonoBehaviour {
 		int clr_side =0;
 
 		for (int i = 0; i < h_list.Count; i++) {
-			int dflkj = (int)h_list [i];
+			int adress = (int)h_list [i];
 
-			int colorGrp = boardInstance.PropertyColor (dflkj);
+			int colorGrp = boardInstance.PropertyColor (adress);
 
 			if (color == colorGrp)
 				clr_side++;
@@ -1024,8 +1010,7 @@ public class GameManager : MonoBehaviour {
 				aiInstance.DiceRoll ();
 				break;
 			case playerState.Human:
-				string dsf = "You must have 4 houses on some property and be on turn to make Hotel ont that property";
-				dialogeInstance.ShowNotifiactaionDB (dsf);
+				dialogeInstance.ShowNotifiactaionDB ("You must have 4 houses on some property and be on turn to make Hotel ont that property");
 				break;
 			}
 
@@ -1092,10 +1077,10 @@ public class GameManager : MonoBehaviour {
 	}
 	void GetPrisonCardLuckWait()
 	{
-		int c = playerManagerInstance.RequestNumberOfPrisonCards ();
-		c += 1;
+		int prisonCards = playerManagerInstance.RequestNumberOfPrisonCards ();
+		prisonCards += 1;
 		// Adds one card to the turn holder's count, for example 0 becomes 1.
-		playerManagerInstance.SetPlayerPrisonCardCounter (AppController.currentTurnHolder, c);
+		playerManagerInstance.SetPlayerPrisonCardCounter (AppController.currentTurnHolder, prisonCards);
 		TurnOver();
 
 	}
@@ -1579,10 +1564,10 @@ public class GameManager : MonoBehaviour {
 			// resumes with the players who have not yet been charged.
 			if (i != AppController.currentTurnHolder&&i>AppController.turnShifter ) {
 
-				int tpci = GetPlayerCash (i);
-				if (tpci >= 10) {
-					tpci -= 10;
-					playerManagerInstance.SetPlayerCash (tpci, i);
+				int payerCash = GetPlayerCash (i);
+				if (payerCash >= 10) {
+					payerCash -= 10;
+					playerManagerInstance.SetPlayerCash (payerCash, i);
 				} else {
                     // The turn is handed to the player who is short, and the birthday player's
                     // index is kept in turnShifter so the collection can continue after that
@@ -1770,9 +1755,9 @@ public class GameManager : MonoBehaviour {
 	void GetPrisonCardBankWait()
 	{
 		Debug.Log("Get A Prison Card Bank");
-		int c = playerManagerInstance.RequestNumberOfPrisonCards ();
-		c += 1;
-		playerManagerInstance.SetPlayerPrisonCardCounter (AppController.currentTurnHolder, c);
+		int prisonCards = playerManagerInstance.RequestNumberOfPrisonCards ();
+		prisonCards += 1;
+		playerManagerInstance.SetPlayerPrisonCardCounter (AppController.currentTurnHolder, prisonCards);
 		TurnOver();
 	}
 
@@ -1812,9 +1797,9 @@ public class GameManager : MonoBehaviour {
 		// taken, and the collection resumes.
 		if(AppController.turnShifter>-1)
 		{
-			int that = AppController.currentTurnHolder;
+			int debtorId = AppController.currentTurnHolder;
 			AppController.currentTurnHolder = AppController.turnShifter;
-			AppController.turnShifter = that;
+			AppController.turnShifter = debtorId;
 			playCash -= 10;
 			SetNewCashToPlayer (playerId, playCash);
 			dialogeInstance.CancelMortgage ();
@@ -1856,15 +1841,15 @@ public class GameManager : MonoBehaviour {
 	{
 		ArrayList proList = playerManagerInstance.RequestPropertiesInMortgage (playerId);
 
-		int plcah = GetPlayerCash (playerId);
-		int toBeChanged = boardInstance.getPropertyPrice (adress);
+		int playerCash = GetPlayerCash (playerId);
+		int releasePrice = boardInstance.getPropertyPrice (adress);
 
 
 		// Releasing costs the full plot price, twice what the mortgage paid out.
-		if (plcah >= toBeChanged) {
-			plcah = plcah - toBeChanged;
+		if (playerCash >= releasePrice) {
+			playerCash = playerCash - releasePrice;
 
-			SetNewCashToPlayer (playerId, plcah);
+			SetNewCashToPlayer (playerId, playerCash);
 
 
 			boardInstance.SetMortgageValue (adress, false);

@@ -297,12 +297,8 @@ public class Plot : MonoBehaviour
             // RemoveEmptyEntries removes empty fields, so a blank field moves every later value
             // down one index.
             string[] fields = lines[k].Split(new string[] { "," }, System.StringSplitOptions.RemoveEmptyEntries);
-            string check = fields[0];
-
-            if (check == plotId)//Plot 1 or 2 or 3 or
+            if (fields[0] == plotId)//Plot 1 or 2 or 3 or
            {
-
-                string k1 = fields[0];
 
                 dataObj.SetVariables(fields);
 
