@@ -291,7 +291,7 @@ public class Board : MonoBehaviour {
     /// <summary>
     /// Saves every plot in array order. Loading and clearing below walk the same order.
     /// </summary>
-    public void CallPlayersToSave()
+    public void CallPlotsToSave()
     {
         for (int i = 0; i < this.allProperties.Length; i++)
         {
@@ -299,7 +299,7 @@ public class Board : MonoBehaviour {
         }
     }
 
-    public void CallPlayersToLoadData()
+    public void CallPlotsToLoadData()
     {
         for (int i = 0; i < this.allProperties.Length; i++)
         {
@@ -307,7 +307,7 @@ public class Board : MonoBehaviour {
         }
     }
 
-    public void CallallPlayersToClearData()
+    public void CallAllPlotsToClearData()
     {
         for (int i = 0; i < this.allProperties.Length; i++)
         {

@@ -526,8 +526,8 @@ public class DialogeManager : MonoBehaviour {
 		// button's direct parent.
 		if(canUpdatTurn)
 			obManager.TurnOver();
-		GameObject gObjPareent = EventSystem.current.currentSelectedGameObject;
-		gObjPareent.transform.parent.gameObject.SetActive (false);
+		GameObject clickedButton = EventSystem.current.currentSelectedGameObject;
+		clickedButton.transform.parent.gameObject.SetActive (false);
 	}
 
     /// <summary>
@@ -1002,8 +1002,8 @@ public class DialogeManager : MonoBehaviour {
 	}
     bool CanClick()
         {
-          playerState isPlayerBot = obManager.GetPlayerState(AppController.currentTurnHolder);
-            if (isPlayerBot == playerState.Human) { return true; }
+          playerState turnHolderState = obManager.GetPlayerState(AppController.currentTurnHolder);
+            if (turnHolderState == playerState.Human) { return true; }
             return false;
         }
 }

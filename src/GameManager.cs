@@ -92,10 +92,10 @@ public class GameManager : MonoBehaviour {
 		if (AppController.diceNumber == AppController.diceNumber2) {
 			playerManagerInstance.SetPlayerPrisonValue (false);
 		}
-		bool isPlayerprisoned = playerManagerInstance.isPlayerPrisoned (AppController.currentTurnHolder);
+		bool canMove = playerManagerInstance.CanPlayerMove (AppController.currentTurnHolder);
 		// A true result here lets the token move. A false result shows the jail notice and ends
 		// the turn after 3 seconds, which matches the notification delay.
-		if (isPlayerprisoned) {
+		if (canMove) {
 			PermissionGivenForMovement (AppController.currentTurnHolder); 
 		} else {
 			Debug.Log ("Player is In Jail Cannot Move");
@@ -530,9 +530,7 @@ public class GameManager : MonoBehaviour {
 	public void StartRentProcedure () 
 	{
 
-		// Despite its name, this holds the current turn holder's cash, read by the no-argument
-		// RequestCash.
-		int tPlayerId = playerManagerInstance.RequestCash (); 
+		int playerCash = playerManagerInstance.RequestCash (); 
 		int ownerid = boardInstance.RequestOwnerId ();
 		// An owner who is in jail collects no rent, and the turn just passes.
 		bool isPlayerprisoned = playerManagerInstance.TurnStartCheckForPrison (ownerid);
@@ -540,13 +538,13 @@ public class GameManager : MonoBehaviour {
 		if (!isPlayerprisoned) {
 			int rentPrice = boardInstance.getPropertyRent (ownerid);
 
-			if (tPlayerId >= rentPrice) {
+			if (playerCash >= rentPrice) {
 				//other Player loses Money;
-				tPlayerId = tPlayerId - rentPrice;
+				playerCash = playerCash - rentPrice;
 				int ownerCash = playerManagerInstance.RequestCash (ownerid);
 				ownerCash += rentPrice;
 				playerManagerInstance.SetPlayerCash (ownerCash, ownerid);
-				playerManagerInstance.SetPlayerCash (tPlayerId);
+				playerManagerInstance.SetPlayerCash (playerCash);
 				dialogeInstance.ShowNotifiactaionDB ("'" + RequestPlayerName (AppController.currentTurnHolder) + "' "+"Pays " + rentPrice +"$" + " rent" + " To" +" '"+ RequestPlayerName (ownerid) + "'");
 				TurnOver ();
 			} else {
@@ -591,29 +589,29 @@ public class GameManager : MonoBehaviour {
 		ArrayList playerProperties = new ArrayList ();
 		playerProperties = playerManagerInstance.RequestPlayerProperties (id);
 
-		int countNumberOfCompanies = 0;
+		int countNumberOfStations = 0;
 
 		for (int i = 0; i < playerProperties.Count; i++) {
 			int propertyId = (int)playerProperties [i];
 			propertyType pType= boardInstance.RequestPropertyType (propertyId);
 			if (pType == propertyType.Stations)
-				countNumberOfCompanies++;
+				countNumberOfStations++;
 		}
 
-		return countNumberOfCompanies;
+		return countNumberOfStations;
 	}
 
 
 
 	public void StartBuyingProcedure () 
 	{
-		int tPlayer =  playerManagerInstance.RequestCash ();
+		int playerCash =  playerManagerInstance.RequestCash ();
 		int propertyPrice = boardInstance.getPropertyPrice (); 
 
 
-		if (tPlayer >= propertyPrice) {
-			tPlayer = tPlayer - propertyPrice;
-			playerManagerInstance.SetPlayerCash (tPlayer);
+		if (playerCash >= propertyPrice) {
+			playerCash = playerCash - propertyPrice;
+			playerManagerInstance.SetPlayerCash (playerCash);
 			playerManagerInstance.SetPlayerProperty ();
 			boardInstance.BuyProperty ();
 
@@ -1976,7 +1974,7 @@ public class GameManager : MonoBehaviour {
 		playerManagerInstance.CallPlayersToSave ();
 
 		//properties save
-		boardInstance.CallPlayersToSave ();
+		boardInstance.CallPlotsToSave ();
 
 
 	}
@@ -1990,7 +1988,7 @@ public class GameManager : MonoBehaviour {
 		playerManagerInstance.CallPlayersToLoadData ();
 
 		//properties Load
-		boardInstance.CallPlayersToLoadData ();
+		boardInstance.CallPlotsToLoadData ();
 		// The plots' mortgage flags are not saved; each seat's loaded mortgage list sets them again.
 		for (int i = 0; i < playerManagerInstance.allPlayers.Length; i++) {
 			ArrayList proList = playerManagerInstance.RequestPropertiesInMortgage (i);
@@ -2007,7 +2005,7 @@ public class GameManager : MonoBehaviour {
 	public void ClearData()
 	{
 		playerManagerInstance.CallallPlayersToClearData ();
-		boardInstance.CallallPlayersToClearData ();
+		boardInstance.CallAllPlotsToClearData ();
 	}
 
 

@@ -113,7 +113,7 @@ public class PlayerManager : MonoBehaviour
     /// Returns true when the player may move: either not in prison, or in prison and the two dice
     /// show the same number.
     /// </summary>
-    public bool isPlayerPrisoned(int playerId)
+    public bool CanPlayerMove(int playerId)
     {
 
         bool ret = false;
