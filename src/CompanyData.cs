@@ -33,9 +33,7 @@ public class CompanyData : MonoBehaviour,Data
     {
         this.name = pData[1] as string;
 
-        string priceStr = pData[2] as string;
-
-        this.price = int.Parse(priceStr);
+        this.price = int.Parse(pData[2] as string);
     }
     public int GetPrice()
     {

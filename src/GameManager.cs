@@ -568,8 +568,7 @@ public class GameManager : MonoBehaviour {
 	//getNumber of Companies owned
 	public int GetNumberOfCompanies(int id)
 	{
-		ArrayList playerProperties = new ArrayList ();
-		playerProperties = playerManagerInstance.RequestPlayerProperties (id);
+		ArrayList playerProperties = playerManagerInstance.RequestPlayerProperties (id);
 
 		int countNumberOfCompanies = 0;
 
@@ -586,8 +585,7 @@ public class GameManager : MonoBehaviour {
 
 	public int GetNumberOfStations(int id)
 	{
-		ArrayList playerProperties = new ArrayList ();
-		playerProperties = playerManagerInstance.RequestPlayerProperties (id);
+		ArrayList playerProperties = playerManagerInstance.RequestPlayerProperties (id);
 
 		int countNumberOfStations = 0;
 
@@ -632,8 +630,7 @@ public class GameManager : MonoBehaviour {
 	//for Mortgage and Bankruptcy
 	public bool PlayerOwnProperty()
 	{
-		ArrayList propertyList = new ArrayList ();
-		propertyList = playerManagerInstance.RequestPlayerProperties (AppController.currentTurnHolder);
+		ArrayList propertyList = playerManagerInstance.RequestPlayerProperties (AppController.currentTurnHolder);
 
 		bool valueToReturn=false;
 		if (propertyList.Count > 0) {
@@ -756,12 +753,11 @@ public class GameManager : MonoBehaviour {
 	{
 
 
-		ArrayList tempData = new ArrayList();
-		tempData = playerManagerInstance.RequestPlayerProperties (playerID);
-		string[] returnStringArray = new string[tempData.Count];
+		ArrayList playerProperties = playerManagerInstance.RequestPlayerProperties (playerID);
+		string[] returnStringArray = new string[playerProperties.Count];
 
-		for (int i = 0; i < tempData.Count; i++) {
-			int adress = (int)tempData [i];
+		for (int i = 0; i < playerProperties.Count; i++) {
+			int adress = (int)playerProperties [i];
 
 			Debug.Log ("Problem" + adress);
 			returnStringArray [i] =boardInstance.GetNameOfProperty(adress);
@@ -773,15 +769,14 @@ public class GameManager : MonoBehaviour {
 
 	public int[] GetAdressOfThePlayerProperties(int playerId)
 	{
-		ArrayList tempData = new ArrayList();
-		tempData =playerManagerInstance.RequestPlayerProperties (playerId);
+		ArrayList playerProperties = playerManagerInstance.RequestPlayerProperties (playerId);
 
-		int[] returnTempData = new int[tempData.Count];
+		int[] returnAdresses = new int[playerProperties.Count];
 
-		for (int i = 0; i < tempData.Count; i++) {
-			returnTempData [i] = (int)tempData [i];
+		for (int i = 0; i < playerProperties.Count; i++) {
+			returnAdresses [i] = (int)playerProperties [i];
 		}
-		return returnTempData;
+		return returnAdresses;
 	}
 
 
@@ -836,8 +831,8 @@ public class GameManager : MonoBehaviour {
 		for (int i = 0; i < playerProperties.Count; i++) {
 			int adress = (int)playerProperties [i];
 
-			// Only tiles whose property type has the underlying value 0 are candidates for houses.
-			if ((int)boardInstance.RequestPropertyType (adress) == 0) {
+			// Only streets are candidates for houses.
+			if (boardInstance.RequestPropertyType (adress) == propertyType.Property) {
 				allFirstProperties.Add (adress);
 			}
 		}
@@ -973,7 +968,7 @@ public class GameManager : MonoBehaviour {
 		for (int i = 0; i < playerProperties.Count; i++) {
 			int adress = (int)playerProperties [i];
 
-			if ((int)boardInstance.RequestPropertyType (adress) == 0) {
+			if (boardInstance.RequestPropertyType (adress) == propertyType.Property) {
 				allFirstProperties.Add (adress);
 			}
 		}
@@ -1903,9 +1898,7 @@ public class GameManager : MonoBehaviour {
 	//USING BOARD
 	public PropertyDataHolderForGamePlay GetPropertyData(int plotNumber)
 	{
-		PropertyDataHolderForGamePlay tPDataHolder = new PropertyDataHolderForGamePlay ();
-
-		return tPDataHolder = boardInstance.PropertyDataForManager (plotNumber);
+		return boardInstance.PropertyDataForManager (plotNumber);
 
 	}
 

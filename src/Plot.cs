@@ -227,58 +227,32 @@ public class Plot : MonoBehaviour
     public int CalculatRent()
     {
 
-        int rent = 0;
-
         //get no of houses made
         int numberOfHouses = dataObj.GetNumberOfHouses();
 
         //get whether hotel is made or not
         bool hotelMadeCheck = dataObj.CheckHotel();
 
-        rent = dataObj.GetRent(numberOfHouses, hotelMadeCheck);
-
-        return rent;
+        return dataObj.GetRent(numberOfHouses, hotelMadeCheck);
     }
 
     //for deciding the number of companies is owned and step distance moved
     public int CalculatRent(int stepsMoved, int companiesOwned)
     {
         //call company rent class
-
-        int rent = 0;
-
-        rent = dataObj.GetCompanyRent(stepsMoved, companiesOwned);
-
-
-
-
-        return rent;
+        return dataObj.GetCompanyRent(stepsMoved, companiesOwned);
     }
 
 
     public int CalculatRent(int stationsOwned)
     {
-
-        int rent = 0;
-
-        rent = dataObj.GetStationRent(stationsOwned);
-
-
-        return rent;
+        return dataObj.GetStationRent(stationsOwned);
     }
 
     //passing houses and hotel while mortgaging 
     public int GetRentOfProperty(int houses, bool hotelMadeCheck)
     {
-
-
-
-
-        int rent = dataObj.GetRent(houses, hotelMadeCheck);
-
-
-        return rent;
-
+        return dataObj.GetRent(houses, hotelMadeCheck);
     }
 
     //function That Initialize Data 

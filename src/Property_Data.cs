@@ -64,38 +64,16 @@ public class Property_Data : MonoBehaviour,Data
 
         p_name = pData[1] as string;
 
-        //caste these values to string 
-        string temp;
-        temp = pData[2] as string;
-        //prase them to int
-        p_color = int.Parse(temp);
-
-        temp = pData[3] as string;
-        price = int.Parse(temp);
-
-        temp = pData[4] as string;
-        housePrice = int.Parse(temp);
-
-        temp = pData[5] as string;
-        propertyRent = int.Parse(temp);
-
-        temp = pData[6] as string;
-        rentWithOneHouse = int.Parse(temp);
-
-        temp = pData[7] as string;
-        rentWithTwoHouses = int.Parse(temp);
-
-        temp = pData[8] as string;
-        rentWithThreeHouses = int.Parse(temp);
-
-        temp = pData[9] as string;
-        rentWithFousrHouses = int.Parse(temp);
-
-        temp = pData[10] as string;
-        hotelPrice = int.Parse(temp);
-
-        temp = pData[11] as string;
-        rentWithHotel = int.Parse(temp);
+        p_color = int.Parse(pData[2] as string);
+        price = int.Parse(pData[3] as string);
+        housePrice = int.Parse(pData[4] as string);
+        propertyRent = int.Parse(pData[5] as string);
+        rentWithOneHouse = int.Parse(pData[6] as string);
+        rentWithTwoHouses = int.Parse(pData[7] as string);
+        rentWithThreeHouses = int.Parse(pData[8] as string);
+        rentWithFousrHouses = int.Parse(pData[9] as string);
+        hotelPrice = int.Parse(pData[10] as string);
+        rentWithHotel = int.Parse(pData[11] as string);
     }
 
     //returns set variables to the rest of the program

@@ -125,7 +125,7 @@ public class SelectionManager : MonoBehaviour {
             {
                 for (int j = i+ 1; j < AppController.player_States.Length; j++)
                 {
-                    inputNames[j].nameHelper =inputNames[j].nameHelper = inputNames[j].nameHelper - 1;
+                    inputNames[j].nameHelper = inputNames[j].nameHelper - 1;
                 }
             }
         }

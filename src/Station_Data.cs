@@ -44,10 +44,7 @@ public class Station_Data : MonoBehaviour, Data
 
         name = pData[1] as string;
 
-        string price_calc;
-
-        price_calc = pData[2] as string;
-        price = int.Parse(price_calc);
+        price = int.Parse(pData[2] as string);
 
     }
 
