@@ -1281,7 +1281,7 @@ public class GameManager : MonoBehaviour {
 	{
 		int amount = 50;
 
-		Debug.Log ("Bank Pays You Interest:"+50+GetPlayerCash(AppController.currentTurnHolder));
+		Debug.Log ("Bank Pays You Interest:"+amount+GetPlayerCash(AppController.currentTurnHolder));
 		int playerCash = GetPlayerCash (AppController.currentTurnHolder);
 		playerCash += amount;
 		playerManagerInstance.SetPlayerCash (playerCash, AppController.currentTurnHolder);
@@ -1558,8 +1558,8 @@ public class GameManager : MonoBehaviour {
 			if (i != AppController.currentTurnHolder&&i>AppController.turnShifter ) {
 
 				int payerCash = GetPlayerCash (i);
-				if (payerCash >= 10) {
-					payerCash -= 10;
+				if (payerCash >= amount) {
+					payerCash -= amount;
 					playerManagerInstance.SetPlayerCash (payerCash, i);
 				} else {
                     // The turn is handed to the player who is short, and the birthday player's
@@ -1567,7 +1567,7 @@ public class GameManager : MonoBehaviour {
                     // player settles.
                     hasEnough = false;
                     AppController.turnShifter = AppController.currentTurnHolder;
-					AppController.amountToBePaid = 10;
+					AppController.amountToBePaid = amount;
 					AppController.currentTurnHolder = i;
 					dialogeInstance.ShowNotEnoughCashDb (true);
 					break;
