@@ -357,7 +357,7 @@ public class GameManager : MonoBehaviour {
 	}
 
 
-	void FUn(){
+	void LoadSelection(){
 		Application.LoadLevel (2);
 	}
 

@@ -8,9 +8,9 @@ public class S : MonoBehaviour
 
     void Start()
     {
-        Invoke("Fun", 5.0f);
+        Invoke("LoadMainMenu", 5.0f);
     }
-    void Fun()
+    void LoadMainMenu()
     {
         Application.LoadLevel(1);
     }

@@ -85,7 +85,7 @@ public class SelectionManager : MonoBehaviour {
         }
         
     }
-    void Fun()
+    void LoadGamePlay()
     {
         Application.LoadLevel("GamePlay");
     }

@@ -14,13 +14,13 @@ public class SetDbBool : MonoBehaviour {
 	}
     void OnEnable()
     {
-        Fun();
+        SetIsExitDialoge();
     }
     void OnDisable()
     {
         AppController.isExitDialoge = false;
     }
-    void Fun() {
+    void SetIsExitDialoge() {
         AppController.isExitDialoge = true;
     }
 }

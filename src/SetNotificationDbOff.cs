@@ -19,10 +19,10 @@ public class SetNotificationDbOff : MonoBehaviour {
 
         GetComponent<Image>().enabled = true;
         //Call homw many seconds
-        Invoke("Fun", 2f);
+        Invoke("HideNotification", 2f);
     }
 
-    void Fun() {
+    void HideNotification() {
 
       //whenver enables call for other objects that needs to be disabled
         if (otherObject != null)
