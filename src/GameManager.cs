@@ -1548,14 +1548,13 @@ public class GameManager : MonoBehaviour {
 		int payers = 0;
 		Debug.Log ("Its Your Birthday");
 		for (int i = 0; i < playerManagerInstance.allPlayers.Length; i++) {
-			// Seats that are off or bankrupt neither pay nor count.
-			if (GetPlayerState (i) == playerState.NotPlaying)
+			// The birthday player and seats that are off or bankrupt neither pay nor count.
+			if (GetPlayerState (i) == playerState.NotPlaying || i == AppController.currentTurnHolder)
 				continue;
-			if (i != AppController.currentTurnHolder)
-				payers++;
-			// Skips the birthday player and every index up to turnShifter. After a shortfall this
-			// resumes with the players who have not yet been charged.
-			if (i != AppController.currentTurnHolder&&i>AppController.turnShifter ) {
+			payers++;
+			// Skips every index up to turnShifter. After a shortfall this resumes with the players
+			// who have not yet been charged.
+			if (i>AppController.turnShifter ) {
 
 				int payerCash = GetPlayerCash (i);
 				if (payerCash >= amount) {
